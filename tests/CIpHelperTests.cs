@@ -3,6 +3,12 @@ using Xunit;
 
 namespace Allador.Net.Tests {
     public class CIpHelperTests {
+        [Fact]
+        public void GetMyExternalIp_AsksTheService() {
+            // stubs/run points the service's name at stubs/whatismyip.py on this machine.
+            Assert.Equal("127.0.0.1", CIpHelper.GetMyExternalIp());
+        }
+
         [Theory]
         [InlineData("10.1.2.3", false)]
         [InlineData("172.15.0.1", true)]
