@@ -19,7 +19,7 @@ namespace Allador.Net {
             // The pattern accepts empty or out-of-range octets, so the first dotted match is
             // returned unchecked.
             string sIpMatchPattern = @"\d*\.\d*\.\d*\.\d*";
-            WebClient wcClient = new WebClient();
+            using WebClient wcClient = new WebClient();
             UTF8Encoding utfEncoding = new UTF8Encoding();
             var sResultText = "";
             // Only WebException is caught; other failures propagate to the caller.
@@ -42,10 +42,11 @@ namespace Allador.Net {
         /// <param name="sIpAddress">The IpAddress to evaluate.</param>
         /// <returns>True if routable and false if not.</returns>
         public static bool IsRoutable(string sIpAddress) {
-            // Unparseable input stays true, so invalid strings are reported as routable.
-            var bRoutable = true;
+            // Unparseable input is not routable.
+            var bRoutable = false;
             IPAddress hostAddress;
             if (IPAddress.TryParse(sIpAddress, out hostAddress)) {
+                bRoutable = true;
                 var aryIP = hostAddress.GetAddressBytes();
                 // Checks the private ranges 10/8, 172.16/12 and 192.168/16; for an IPv6 address
                 // these compare its first two bytes.
