@@ -29,15 +29,15 @@ namespace Allador.Net {
         public static string GetIpFromHostname(string sHostname) {
             try {
                 IPHostEntry ipHostEntry = Dns.GetHostEntry(sHostname);
-                var aryIps = "";
+                var sIps = "";
                 foreach (var ip in ipHostEntry.AddressList) {
-                    aryIps += ip.ToString() + ";";
+                    sIps += ip.ToString() + ";";
                 }
                 // Drops the trailing separator; an empty address list leaves an empty string.
-                if (aryIps.EndsWith(";")) {
-                    aryIps = aryIps.Substring(0, aryIps.Length - 1);
+                if (sIps.EndsWith(";")) {
+                    sIps = sIps.Substring(0, sIps.Length - 1);
                 }
-                return aryIps;
+                return sIps;
             } catch (System.Net.Sockets.SocketException ex) {
                 return string.Format(Properties.Resources.IDS_DNS_ERROR, ex.ErrorCode, ex.Message);
             }
@@ -62,7 +62,7 @@ namespace Allador.Net {
                     // Any resolved record counts as a listing; every exception, including a
                     // not-found answer, yields false.
                     try {
-                        var Test = Dns.GetHostEntry(sCompletedIP);
+                        Dns.GetHostEntry(sCompletedIP);
                         bLookupSuccessful = true;
                     } catch { }
                 }
@@ -79,11 +79,11 @@ namespace Allador.Net {
         public static bool LookupHostname(string sHostname, string sDnsServer) {
             var bLookupSuccessful = false;
             // Host names are queried as-is, prefixed to the blacklist zone without reversal.
-            var sCompletedIP = string.Format("{0}.{1}", sHostname, sDnsServer);
+            var sCompletedHostname = string.Format("{0}.{1}", sHostname, sDnsServer);
 
             // Any failure to resolve is treated as not listed.
             try {
-                var Test = Dns.GetHostEntry(sCompletedIP);
+                Dns.GetHostEntry(sCompletedHostname);
                 bLookupSuccessful = true;
             } catch { }
 
