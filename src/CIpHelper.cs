@@ -70,11 +70,10 @@ namespace Allador.Net {
             var aryOctets = sIpAddress.Split('.');
             if (aryOctets.Length == 4) {
                 bValid = true;
-                byte aryTempOctet;
                 foreach (var octet in aryOctets) {
                     // All parts are parsed even after a failure, and the result stays false once
                     // any part fails.
-                    bValid &= byte.TryParse(octet, out aryTempOctet);
+                    bValid &= byte.TryParse(octet, out _);
                 }
             }
             return bValid;
